@@ -11,7 +11,8 @@ namespace RenraTix.Core.IoC
     }
 
     /// <summary>
-    /// The types of the given assemblies. A type that fails to load comes out as null.
+    /// The classes of the given assemblies that can be built: interfaces and abstract classes
+    /// are left out, and so is a type that fails to load.
     /// </summary>
     public class TypeSource : ITypeSource
     {
@@ -34,7 +35,7 @@ namespace RenraTix.Core.IoC
                 {
                     return ex.Types;
                 }
-            });
+            }).Where(type => type != null && type.IsClass && !type.IsAbstract);
         }
     }
 }
