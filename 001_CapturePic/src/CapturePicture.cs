@@ -213,6 +213,8 @@ namespace CapturePic
                     log.Info("打开摄像机成功！");
                 }
                 LoginUI();
+                // Saving needs a running preview, so it starts as soon as the login succeeds.
+                StartRealplay();
             }
             else
             {
@@ -226,8 +228,8 @@ namespace CapturePic
             bool eRet = false;
             if (IntPtr.Zero != m_LoginID)
             {
-                // On every path this method returns false, whether the logout succeeded or not. If
-                // Logout fails, the handle is kept so a later call can retry.
+                // True only after a successful logout. If Logout fails, the handle is kept so a
+                // later call can retry.
                 if (NETClient.Logout(m_LoginID) == false)
                 {
                     return eRet;
@@ -236,7 +238,7 @@ namespace CapturePic
                 m_LoginID = IntPtr.Zero;
                 InitOrLogoutUI();
 
-                return eRet;
+                return true;
             }
             return eRet;
         }
@@ -306,15 +308,14 @@ namespace CapturePic
                 // 生成图片名
                 string fileName = "async" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".jpg";
                 // The concatenation is empty only when all four arguments are null or empty. In
-                // that case the timestamp name is kept and FileName is not updated, so the
-                // callback still uses the previous name.
+                // that case the timestamp name is kept.
                 if (!string.IsNullOrEmpty(scode + sdatetime + syuetai + ssitecode))
                 {
                     fileName = scode + "_" + ssitecode + "_" + sdatetime + ".jpg";
-                    // The callback reads this to name the file, so both sides agree, for example
-                    // "A123_S01_20240101120000.jpg".
-                    VideoCameraInfo.FileName = fileName;
                 }
+                // The callback reads this to name the file, so both sides agree, for example
+                // "A123_S01_20240101120000.jpg".
+                VideoCameraInfo.FileName = fileName;
 
                 if (VideoCameraInfo.CaptureMode == "0")
                 {
@@ -356,6 +357,7 @@ namespace CapturePic
             catch (Exception ex)
             {
                 log.Error("摄像机抓图失败！", ex);
+                filePath = "";
             }
 
             // The returned path is only where the picture will be written. The file appears later,
@@ -412,8 +414,8 @@ namespace CapturePic
                         if (!string.IsNullOrEmpty(code + datetime + yuetai + sitecode))
                         {
                             //按图片名字加路径
-                            path = path + "\\" + code +"_"+ yuetai + "_" + sitecode + "_" + datetime + ".jpg";
-                            bool bResult = NETClient.SaveRealData(m_RealPlayID, path);
+                            string filePath = path + "\\" + code +"_"+ yuetai + "_" + sitecode + "_" + datetime + ".jpg";
+                            bool bResult = NETClient.SaveRealData(m_RealPlayID, filePath);
                             if (bResult == false)
                             {
                                 m_IsInSave = false;
