@@ -5,6 +5,7 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
+    [Collection("SortServer")]
     public class ContainerTests
     {
         [Fact]
