@@ -138,7 +138,7 @@ namespace RenraTix.Models.Dto
 
         public string ToStr()
         {
-            return string.Format("shipID");
+            return string.Format("shipID:{0}", shipID);
         }
     }
 }
