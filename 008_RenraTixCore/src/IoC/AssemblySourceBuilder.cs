@@ -35,7 +35,7 @@ namespace RenraTix.Core.IoC
                     // Native libraries and files that cannot be loaded are no source of types.
                     continue;
                 }
-                if (filter(assembly) && !assemblies.Contains(assembly))
+                if (filter(assembly))
                 {
                     assemblies.Add(assembly);
                 }
