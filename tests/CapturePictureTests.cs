@@ -6,8 +6,19 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
-    public class CapturePictureTests
+    /// <summary>
+    /// One logged-in camera serves the tests: the finalizer of a logged-in CapturePicture cleans
+    /// up the whole SDK, so no other instance here stays logged in.
+    /// </summary>
+    public class CapturePictureTests : IClassFixture<CapturePicture>
     {
+        private readonly CapturePicture camera;
+
+        public CapturePictureTests(CapturePicture camera)
+        {
+            this.camera = camera;
+        }
+
         private static string SaveFolder
         {
             get { return AppDomain.CurrentDomain.BaseDirectory + VideoCameraInfo.SavePath; }
@@ -16,8 +27,6 @@ namespace BackEnd.Tests
         [Fact]
         public void CaptureWritesCodeSiteDatetimeJpegUnderSavePath()
         {
-            var camera = new CapturePicture();
-
             string path = camera.CaptureVideoCamera("7700001", "20261214120000", "P3", "S01");
 
             Assert.Equal(SaveFolder + "\\7700001_S01_20261214120000.jpg", path);
@@ -27,7 +36,6 @@ namespace BackEnd.Tests
         [Fact]
         public void CaptureWithEmptyArgumentsWritesTheFileItReturns()
         {
-            var camera = new CapturePicture();
             camera.CaptureVideoCamera("7700002", "20261214120001", "P3", "S01");
 
             string path = camera.CaptureVideoCamera("", "", "", "");
@@ -39,8 +47,6 @@ namespace BackEnd.Tests
         [Fact]
         public void SaveStartsStopsAndStartsTheRecordingAgain()
         {
-            var camera = new CapturePicture();
-
             Assert.True(camera.Save("7700003", "20261214120002", "P3", "S01"));
             Assert.True(File.Exists(SaveFolder + "\\7700003_P3_S01_20261214120002.jpg"));
             Assert.False(camera.Save("7700003", "20261214120002", "P3", "S01"));
@@ -51,10 +57,10 @@ namespace BackEnd.Tests
         [Fact]
         public void CloseIsTrueOnlyAfterALogin()
         {
-            var camera = new CapturePicture();
+            var other = new CapturePicture();
 
-            Assert.True(camera.CloseVideoCamera());
-            Assert.False(camera.CloseVideoCamera());
+            Assert.True(other.CloseVideoCamera());
+            Assert.False(other.CloseVideoCamera());
         }
 
         [Fact]
@@ -65,7 +71,7 @@ namespace BackEnd.Tests
             try
             {
                 VideoCameraInfo.ChannelType = "first";
-                Assert.Equal("", new CapturePicture().CaptureVideoCamera("7700005", "20261214120004", "P3", "S01"));
+                Assert.Equal("", camera.CaptureVideoCamera("7700005", "20261214120004", "P3", "S01"));
 
                 VideoCameraInfo.ChannelType = channel;
                 VideoCameraInfo.VideoCameraPort = "";
@@ -78,7 +84,7 @@ namespace BackEnd.Tests
             }
         }
 
-        internal static void AssertJpegAppears(string path)
+        private static void AssertJpegAppears(string path)
         {
             for (int i = 0; i < 100 && !(File.Exists(path) && new FileInfo(path).Length > 0); i++)
             {
