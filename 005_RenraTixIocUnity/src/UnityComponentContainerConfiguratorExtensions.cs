@@ -27,7 +27,7 @@ namespace RenraTix.Ioc.Unity
             // as a constructor dependency.
             unityComponentContainerConfigurator.UnityContainer.RegisterInstance<ITypeSource>(typeSource);
 
-            var componentRegistryTypes = typeSource.GetTypes().Where(type => type != null &&
+            var componentRegistryTypes = typeSource.GetTypes().Where(type => type != null && !type.IsAbstract &&
                 typeof (IComponentRegistry).IsAssignableFrom(type));
 
             foreach (

@@ -11,8 +11,7 @@ namespace RenraTix.Core.IoC
     }
 
     /// <summary>
-    /// The classes of the given assemblies that can be built: interfaces and abstract classes
-    /// are left out, and so is a type that fails to load.
+    /// The types of the given assemblies; a type that fails to load is left out.
     /// </summary>
     public class TypeSource : ITypeSource
     {
@@ -35,7 +34,7 @@ namespace RenraTix.Core.IoC
                 {
                     return ex.Types;
                 }
-            }).Where(type => type != null && type.IsClass && !type.IsAbstract);
+            }).Where(type => type != null);
         }
     }
 }
