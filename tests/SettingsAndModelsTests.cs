@@ -13,6 +13,18 @@ namespace BackEnd.Tests
         [Fact]
         public void UseConfigurationAddsGetsAndUpdatesSettings()
         {
+            // Started from another folder, the executable's own config file is still the one opened.
+            string folder = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Assert.False(UseConfiguration.IsKeyExist("Station"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+            }
+
             // Under the test host the executable is the SDK's, so the settings go to a file of our own.
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UseConfigurationTests.exe");
             File.WriteAllText(exe, "");

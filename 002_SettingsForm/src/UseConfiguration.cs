@@ -7,7 +7,7 @@ namespace SettingsForm
 {
     public class UseConfiguration
     {
-        public static string fileName = Path.GetFileName(Application.ExecutablePath);
+        public static string fileName = Application.ExecutablePath;
         public static bool IsKeyExist(string key)
         {
             bool result = false;
