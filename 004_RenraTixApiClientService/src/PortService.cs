@@ -211,7 +211,7 @@ namespace RenraTix.ApiClient.Service
                     // One retry on the new address with outert false, so it cannot switch again;
                     // .Result blocks until it finishes.
                     var fra = ExecuteUpdateAt(xmlStr, sIPPort,false);
-                    if (fra != null && fra.Result.data != null && fra.Result.res != null && !string.IsNullOrEmpty(fra.Result.st))
+                    if (fra != null && fra.Result != null && fra.Result.data != null && fra.Result.res != null && !string.IsNullOrEmpty(fra.Result.st))
                     {
                         PortRepsentation taa = fra.Result;
                         taa.isPortOK = true;

@@ -163,7 +163,7 @@ namespace RenraTix.ApiClient.Service
                     // outert false stops the retry from switching again; .Result blocks until the
                     // retry finishes.
                     var fra = ExecuteUpdateAt(xmlStr, sIPPort, false);
-                    if (fra != null && fra.Result.data != null && fra.Result.res != null && !string.IsNullOrEmpty(fra.Result.st))
+                    if (fra != null && fra.Result != null && fra.Result.data != null && fra.Result.res != null && !string.IsNullOrEmpty(fra.Result.st))
                     {
                         PortRepsentation taa = fra.Result;
                         taa.isPortOK = true;

@@ -28,7 +28,7 @@ namespace RenraTix.ApiClient.Service
 
         private ILog log = LogManager.GetLogger("ELLEVO Log");
         /// <summary>
-        /// Lower-cased copy of the BaseUrl the client had at construction, restored whenever a call
+        /// Copy of the BaseUrl the client had at construction, restored whenever a call
         /// passes no URL.
         /// </summary>
         private string morgurl = "";
@@ -39,7 +39,7 @@ namespace RenraTix.ApiClient.Service
             _client.ReadWriteTimeout = 10000;//设置读写超时时间
             // Taken before any upload changes BaseUrl, so an empty surl always falls back to the
             // address the client started with.
-            morgurl = _client.BaseUrl.ToString().ToLower();
+            morgurl = _client.BaseUrl.ToString();
         }
         public string ObjectToJson(UnafePicData data)
         {
