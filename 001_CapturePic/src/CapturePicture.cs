@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Concurrent;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading.Tasks;
@@ -134,10 +135,12 @@ namespace CapturePic
         private static string sdatetime = "";
         private static string path = "";
         private static string fileName = "";
+        // The name each snapshot request was made for, by its CmdSerial.
+        private static readonly ConcurrentDictionary<uint, string> snapFileNames = new ConcurrentDictionary<uint, string>();
         /// <summary>
         /// Runs on an SDK thread, not the caller's. It only writes data whose EncodeType is 10. The
-        /// file name comes from the static fields that the most recent CaptureVideoCamera set, so a
-        /// second capture issued before this callback fires changes the name of the first picture.
+        /// file takes the name CaptureVideoCamera recorded for the reply's CmdSerial, so a second
+        /// capture issued before this callback fires does not rename the first picture.
         /// </summary>
         private void SnapRevCallBack(IntPtr lLoginID, IntPtr pBuf, uint RevLen, uint EncodeType, uint CmdSerial, IntPtr dwUser)
         {
@@ -145,7 +148,9 @@ namespace CapturePic
             if (EncodeType == 10)
             {
                 // 本地保存目录
-                if (string.IsNullOrEmpty(VideoCameraInfo.FileName))
+                if (snapFileNames.TryRemove(CmdSerial, out string requestedName))
+                    fileName = requestedName;
+                else if (string.IsNullOrEmpty(VideoCameraInfo.FileName))
                     fileName = scode + "_" + ssitecode + "_" + sdatetime + ".jpg";
                 else
                     fileName = VideoCameraInfo.FileName;
@@ -158,7 +163,7 @@ namespace CapturePic
                 // call before the native memory is released.
                 Marshal.Copy(pBuf, picBuf, 0, (int)RevLen);
 
-                using (FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate))
+                using (FileStream fs = new FileStream(filePath, FileMode.Create))
                 {
                     fs.Write(picBuf, 0, (int)RevLen);
                     fs.Flush();
@@ -334,6 +339,7 @@ namespace CapturePic
                     asyncSnap.CmdSerial = m_SnapSerialNum;  // 请求序列号
 
                     // 异步抓图 
+                    snapFileNames[m_SnapSerialNum] = fileName;
                     bool ret = NetSDKCS.NETClient.SnapPictureEx(m_LoginID, asyncSnap, IntPtr.Zero);
                     if (!ret)
                     {
