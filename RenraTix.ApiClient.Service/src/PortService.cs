@@ -25,7 +25,7 @@ namespace RenraTix.ApiClient.Service
         /// start address.
         /// </summary>
         private static string starturl = "";
-        private  string cenrrurl = "";
+        private  string currentUrl = "";
         private static int urlCount = 1;
         private static string startIPPort = "";
         public PortService(RestClient client)
@@ -33,8 +33,8 @@ namespace RenraTix.ApiClient.Service
             _client = client;
             _client.Timeout = 3000;//设置请求超时时间
             _client.ReadWriteTimeout = 3000;//设置读写超时时间
-            cenrrurl = _client.BaseUrl.ToString();
-            starturl = cenrrurl;
+            currentUrl = _client.BaseUrl.ToString();
+            starturl = currentUrl;
             string tstart = starturl;
             string proto = "http://";
             string purl = "";
@@ -180,7 +180,7 @@ namespace RenraTix.ApiClient.Service
                 RestRequest request = new RestRequest();
                 request.RequestFormat = DataFormat.Xml;
                 request.AddParameter("text/xml", xmlStr, ParameterType.RequestBody);
-                _client.BaseUrl = new Uri(cenrrurl);
+                _client.BaseUrl = new Uri(currentUrl);
                 var response = await _client.ExecutePostTaskAsync(request);
                 log.InfoFormat("ExecutePostTaskAsync(普通矩阵获取格口号接口返回值)切换IP次数:“" + urlCount.ToString() + "”  StatusCode: {0}  Content: {1}", response.StatusCode, response.Content);
                 if (response.StatusCode != HttpStatusCode.OK)
@@ -199,7 +199,7 @@ namespace RenraTix.ApiClient.Service
                     string tipp = sIPPort;
                     // Switching toggles: from the start host go to sIPPort, from anywhere else go
                     // back to starturl.
-                    if (cenrrurl.Contains(startIPPort))
+                    if (currentUrl.Contains(startIPPort))
                     {
                         tipp = sIPPort;
                     }
@@ -207,33 +207,33 @@ namespace RenraTix.ApiClient.Service
                     {
                         tipp = "";
                     }
-                    cenrrurl = GetUrl(tipp);
+                    currentUrl = GetUrl(tipp);
                     // One retry on the new address with outert false, so it cannot switch again;
                     // .Result blocks until it finishes.
-                    var fra = ExecuteUpdateAt(xmlStr, sIPPort,false);
-                    if (fra != null && fra.Result != null && fra.Result.data != null && fra.Result.res != null && !string.IsNullOrEmpty(fra.Result.st))
+                    var retry = ExecuteUpdateAt(xmlStr, sIPPort,false);
+                    if (retry != null && retry.Result != null && retry.Result.data != null && retry.Result.res != null && !string.IsNullOrEmpty(retry.Result.st))
                     {
-                        PortRepsentation taa = fra.Result;
-                        taa.isPortOK = true;
-                        taa.op = cenrrurl;
-                        return taa;
+                        PortRepsentation retryResult = retry.Result;
+                        retryResult.isPortOK = true;
+                        retryResult.op = currentUrl;
+                        return retryResult;
                     }
                     return null;
                     }
                     else
                     {
-                        cenrrurl = starturl;
+                        currentUrl = starturl;
                         return null;
                     }
                 }
 
-                PortRepsentation pra = XmlHelper.XmlDeserialize<PortRepsentation>(response.Content, Encoding.UTF8);
+                PortRepsentation portResult = XmlHelper.XmlDeserialize<PortRepsentation>(response.Content, Encoding.UTF8);
                 // res is not checked here, though the retry path above does require it.
-                if (pra != null && pra.data !=null && !string.IsNullOrEmpty(pra.st))
+                if (portResult != null && portResult.data !=null && !string.IsNullOrEmpty(portResult.st))
                 {
-                    pra.isPortOK = true;
-                    pra.op = cenrrurl;
-                    return pra;
+                    portResult.isPortOK = true;
+                    portResult.op = currentUrl;
+                    return portResult;
                 }
                 return new PortRepsentation();
             }
@@ -252,9 +252,9 @@ namespace RenraTix.ApiClient.Service
             if (xmlStr == null && scpr != null)
                 xmlStr = JsonConvert.SerializeObject(scpr);
             restRequest.AddParameter("application/json", xmlStr, ParameterType.RequestBody);
-            // Rebuilt from cenrrurl each call so a switch done by either At method is used here
+            // Rebuilt from currentUrl each call so a switch done by either At method is used here
             // too.
-            _client.BaseUrl = new Uri(cenrrurl);
+            _client.BaseUrl = new Uri(currentUrl);
             IRestResponse irestResponse = await _client.ExecutePostTaskAsync(restRequest);
             log.InfoFormat("ExecutePostTaskAsync(交叉带获取格口号接口返回值)切换IP次数:“" + urlCount.ToString() + "”  StatusCode: {0}  Content: {1}", irestResponse.StatusCode, irestResponse.Content);
             if (irestResponse.StatusCode != HttpStatusCode.OK)
@@ -269,9 +269,9 @@ namespace RenraTix.ApiClient.Service
                     string str = sIPPort;
                     // Same toggle as ExecuteUpdateAt: leave the start host for sIPPort, otherwise
                     // return to starturl.
-                    if (!this.cenrrurl.Contains(PortService.startIPPort))
+                    if (!currentUrl.Contains(startIPPort))
                         str = "";
-                    this.cenrrurl = this.GetUrl(str);
+                    currentUrl = GetUrl(str);
                     // Awaited retry with outert false so a failing backup does not switch again;
                     // the count starts again at 1.
                     SearchPortReprensentation testPort = await ExecuteUpdateJsonAt(xmlStr, scpr, sIPPort, false);
@@ -279,7 +279,7 @@ namespace RenraTix.ApiClient.Service
                         return testPort;
                     return null;
                 }
-                this.cenrrurl = PortService.starturl;
+                currentUrl = starturl;
                 return null;
             }
             SearchPortReprensentation searchPortReprensentation = JsonConvert.DeserializeObject<SearchPortReprensentation>(irestResponse.Content);

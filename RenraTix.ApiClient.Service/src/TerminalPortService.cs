@@ -29,7 +29,7 @@ namespace RenraTix.ApiClient.Service
         /// Per-instance current address; each retry rebuilds BaseUrl from it, so the switch lasts
         /// across calls.
         /// </summary>
-        private string cenrrurl = "";
+        private string currentUrl = "";
 
         public  ILog log = LogManager.GetLogger("ELLEVO Log");
 
@@ -38,8 +38,8 @@ namespace RenraTix.ApiClient.Service
             _client = client;
             _client.Timeout = 3000;//设置请求超时时间
             _client.ReadWriteTimeout = 3000;//设置读写超时时间
-            cenrrurl = _client.BaseUrl.ToString();
-            starturl = cenrrurl;
+            currentUrl = _client.BaseUrl.ToString();
+            starturl = currentUrl;
             string tstart = starturl;
             string proto = "http://";
             string purl = "";
@@ -132,7 +132,7 @@ namespace RenraTix.ApiClient.Service
                 request.AddParameter("text/xml", xmlStr, ParameterType.RequestBody);
                 // Reset every call because other methods may have left a different BaseUrl on the
                 // shared client.
-                _client.BaseUrl = new Uri(cenrrurl);
+                _client.BaseUrl = new Uri(currentUrl);
                 var response = await _client.ExecutePostTaskAsync(request);
                 log.InfoFormat("ExecutePostTaskAsync(上传手动格口号接口返回值)切换IP次数:“" + urlCount.ToString() + "”  StatusCode: {0}  Content: {1}", response.StatusCode, response.Content);
                 if (response.StatusCode != HttpStatusCode.OK)
@@ -151,7 +151,7 @@ namespace RenraTix.ApiClient.Service
                     string tipp = sIPPort;
                     // On the start host switch to the backup; already on the backup, an empty tipp
                     // makes GetUrl return to the start.
-                    if (cenrrurl.Contains(startIPPort))
+                    if (currentUrl.Contains(startIPPort))
                     {
                         tipp = sIPPort;
                     }
@@ -159,16 +159,16 @@ namespace RenraTix.ApiClient.Service
                     {
                         tipp = "";
                     }
-                    cenrrurl = GetUrl(tipp);
+                    currentUrl = GetUrl(tipp);
                     // outert false stops the retry from switching again; .Result blocks until the
                     // retry finishes.
-                    var fra = ExecuteUpdateAt(xmlStr, sIPPort, false);
-                    if (fra != null && fra.Result != null && fra.Result.data != null && fra.Result.res != null && !string.IsNullOrEmpty(fra.Result.st))
+                    var retry = ExecuteUpdateAt(xmlStr, sIPPort, false);
+                    if (retry != null && retry.Result != null && retry.Result.data != null && retry.Result.res != null && !string.IsNullOrEmpty(retry.Result.st))
                     {
-                        PortRepsentation taa = fra.Result;
-                        taa.isPortOK = true;
-                        taa.op = cenrrurl;
-                        return taa;
+                        PortRepsentation retryResult = retry.Result;
+                        retryResult.isPortOK = true;
+                        retryResult.op = currentUrl;
+                        return retryResult;
                     }
                     return null;
                     }
@@ -176,19 +176,19 @@ namespace RenraTix.ApiClient.Service
                     {
                         // When no switch is allowed the address is reset to the start for the next
                         // call.
-                        cenrrurl = starturl;
+                        currentUrl = starturl;
                         return null;
                     }
                 }
 
-                PortRepsentation pra = XmlHelper.XmlDeserialize<PortRepsentation>(response.Content, Encoding.UTF8);
+                PortRepsentation portResult = XmlHelper.XmlDeserialize<PortRepsentation>(response.Content, Encoding.UTF8);
                 // A 200 reply counts only with data and st present; otherwise an empty object is
                 // returned, not null.
-                if (pra != null && pra.data != null && !string.IsNullOrEmpty(pra.st))
+                if (portResult != null && portResult.data != null && !string.IsNullOrEmpty(portResult.st))
                 {
-                    pra.isPortOK = true;
-                    pra.op = cenrrurl;
-                    return pra;
+                    portResult.isPortOK = true;
+                    portResult.op = currentUrl;
+                    return portResult;
                 }
                 return new PortRepsentation();
             }

@@ -31,7 +31,7 @@ namespace RenraTix.ApiClient.Service
         /// Copy of the BaseUrl the client had at construction, restored whenever a call
         /// passes no URL.
         /// </summary>
-        private string morgurl = "";
+        private string originalUrl = "";
         public UploadUnafePicService(RestClient client)
         {
             _client = client;
@@ -39,7 +39,7 @@ namespace RenraTix.ApiClient.Service
             _client.ReadWriteTimeout = 10000;//设置读写超时时间
             // Taken before any upload changes BaseUrl, so an empty surl always falls back to the
             // address the client started with.
-            morgurl = _client.BaseUrl.ToString();
+            originalUrl = _client.BaseUrl.ToString();
         }
         public string ObjectToJson(UnafePicData data)
         {
@@ -54,7 +54,7 @@ namespace RenraTix.ApiClient.Service
         {
             if (string.IsNullOrEmpty(surl))
             {
-                _client.BaseUrl = new Uri(morgurl);
+                _client.BaseUrl = new Uri(originalUrl);
             }
             else
             {
