@@ -273,12 +273,12 @@ namespace CapturePic
 
                 // The real-data callback can be registered only after RealPlay has returned a
                 // valid handle.
-                NETClient.SetRealDataCallBack(m_RealPlayID, m_RealDataCallBackEx2, (IntPtr)0, EM_REALDATA_FLAG.RAW_DATA | EM_REALDATA_FLAG.DATA_WITH_FRAME_INFO | EM_REALDATA_FLAG.YUV_DATA | EM_REALDATA_FLAG.PCM_AUDIO_DATA);
+                NETClient.SetRealDataCallBack(m_RealPlayID, m_RealDataCallBackEx2, IntPtr.Zero, EM_REALDATA_FLAG.RAW_DATA | EM_REALDATA_FLAG.DATA_WITH_FRAME_INFO | EM_REALDATA_FLAG.YUV_DATA | EM_REALDATA_FLAG.PCM_AUDIO_DATA);
             }
             else
             {
-                bool bRealPlayResule = NETClient.StopRealPlay(m_RealPlayID);
-                if (bRealPlayResule == false)
+                bool bRealPlayResult = NETClient.StopRealPlay(m_RealPlayID);
+                if (bRealPlayResult == false)
                 {
                     return;
                 }

@@ -50,7 +50,7 @@ namespace SettingsForm
                 // The file is opened again after the check, so each call works on freshly loaded
                 // settings.
                 Configuration config = ConfigurationManager.OpenExeConfiguration(fileName);
-                string result = config.AppSettings.Settings[key].Value = newValue;
+                config.AppSettings.Settings[key].Value = newValue;
                 config.Save();
                 return true;
             }

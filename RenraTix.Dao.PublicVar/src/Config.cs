@@ -21,7 +21,7 @@ namespace RenraTix.Dao.PublicVar
         /// <summary>
         /// 设置文件信息
         /// </summary>
-        static RenraTix.Util.Sys.IniFile _Defaultinif = new RenraTix.Util.Sys.IniFile(Environment.CurrentDirectory + _DefaultConfigPath);
+        static RenraTix.Util.Sys.IniFile _Defaultini = new RenraTix.Util.Sys.IniFile(Environment.CurrentDirectory + _DefaultConfigPath);
 
         /// <summary>
         /// 获取配置文件
@@ -32,7 +32,7 @@ namespace RenraTix.Dao.PublicVar
             // falls back to the default file, which returns "def" again when it lacks the key.
             if (_Userini.GetString(section, key,"def").Equals("def"))
             {
-                return _Defaultinif.GetString(section, key, "def");
+                return _Defaultini.GetString(section, key, "def");
             }
             else
             {
@@ -47,7 +47,7 @@ namespace RenraTix.Dao.PublicVar
         /// </summary>
         public static string DefConfigValue(string section, string key)
         {
-            return _Defaultinif.GetString(section, key, "def");
+            return _Defaultini.GetString(section, key, "def");
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace RenraTix.Dao.PublicVar
         /// </summary>
         public static void DefConfigWriteStr(string section, string key, string strVal)
         {
-            _Defaultinif.WriteString(section, key, strVal);
+            _Defaultini.WriteString(section, key, strVal);
         }
     }
 
